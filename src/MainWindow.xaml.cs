@@ -175,9 +175,6 @@ namespace EasyBrowser
             // This adds a header literally named "POST"; it does not change the method, so the
             // request is still the GET that DownloadData issues.
             client.Headers.Add("POST", "HTTP/1.1");
-            // Asking for gzip leaves decompression to the caller, but the bytes are decoded
-            // straight as UTF-8 below, so a compressed reply would not come out as readable XML.
-            client.Headers["Accept-Encoding"] = "gzip";
 
             // EscapeDataString encodes the whole entered URL, so "a b&c" goes out as "a%20b%26c"
             // and cannot break the query string; output=soap12 asks for the SOAP 1.2 XML reply
