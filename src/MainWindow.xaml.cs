@@ -127,15 +127,22 @@ namespace EasyBrowser
         private void OmOperaClick(object sender, RoutedEventArgs e)
         {
             // The path is fixed to a 32-bit Program Files install. GetVersionInfo throws
-            // FileNotFoundException when the file is absent, and nothing here catches it.
-            var myFileVersionInfo = FileVersionInfo.GetVersionInfo(@"C:\Program Files (x86)\Opera\opera.exe");
-            var description = myFileVersionInfo.FileDescription;
-            // FileBuildPart and ProductMajorPart are read from different version blocks, file and
-            // product, so the two numbers need not belong to the same version string.
-            var build = myFileVersionInfo.FileBuildPart;
-            var version = myFileVersionInfo.ProductMajorPart;
-          
-            MessageBox.Show(description + "\nVersion: " + version + "\nBuild: " + build);
+            // FileNotFoundException when the file is absent, and the catch below tells the user.
+            try
+            {
+                var myFileVersionInfo = FileVersionInfo.GetVersionInfo(@"C:\Program Files (x86)\Opera\opera.exe");
+                var description = myFileVersionInfo.FileDescription;
+                // FileBuildPart and ProductMajorPart are read from different version blocks, file and
+                // product, so the two numbers need not belong to the same version string.
+                var build = myFileVersionInfo.FileBuildPart;
+                var version = myFileVersionInfo.ProductMajorPart;
+
+                MessageBox.Show(description + "\nVersion: " + version + "\nBuild: " + build);
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                MessageBox.Show("Opera Internet Browser is not installed.");
+            }
         }
 
         /// <summary>
@@ -181,7 +188,12 @@ namespace EasyBrowser
             // that ReadXmlFileFunc parses.
             _bw.ReportProgress(20, "Checking for errors");
             //Downloading the data from the website
-            byte[] data = client.DownloadData(downloadString);
+            // The client is disposed as soon as the reply has been read.
+            byte[] data;
+            using (client)
+            {
+                data = client.DownloadData(downloadString);
+            }
 
             //Encoding the XML string
             var xmlString = Encoding.UTF8.GetString(data);
@@ -233,7 +245,7 @@ namespace EasyBrowser
             try
             {
                 // Each chain of Element calls throws NullReferenceException if any element is
-                // missing from the reply. The catch then runs and e.Result stays null.
+                // missing from the reply. The catch then passes the fault on through e.Error.
                 var filteredDataResult = new ValidationInfo
                 {
                     CheckedUri = src.Element(ns1 + "Body").Element(ns2 + "markupvalidationresponse").Element(ns2 + "uri").Value,
@@ -269,14 +281,15 @@ namespace EasyBrowser
                     filteredDataResult.WarningID.Add("MessageID " + element.Value);
                 }
                 
-                // The result is only set on success; on failure it stays null, and the completed
-                // handler meets that null when it reads Validity.
+                // The result is only set on success; on failure the exception below reaches the
+                // completed handler as e.Error, so it never reads a null result.
                 e.Result = filteredDataResult;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // MessageBox.Show is called here on the worker thread, not the UI thread.
-                MessageBox.Show("0x000002: Something went wrong. Try again!");
+                // Thrown on the worker thread; BackgroundWorker hands it to bw_RunWorkerCompleted,
+                // which shows it in StatusOutput.
+                throw new InvalidOperationException("0x000002: Something went wrong. Try again!", ex);
             }
         }
 
@@ -348,8 +361,7 @@ namespace EasyBrowser
             //Enable ValidateButton again.
             ValidateUri.IsEnabled = true;
 
-            // The try covers the null result from a failed parse. Reading Validity on that null
-            // throws, and the catch shows a message box.
+            // The try covers any fault while the result is shown; the catch shows a message box.
             try
             {
                 // Error is checked before Result, because reading Result when Error is set throws
@@ -679,16 +691,50 @@ namespace EasyBrowser
             if (CheckBoxAll.IsChecked == true)
             {
                 // Opens the user input URL in all installed Browsers needed.
-                Process.Start("Firefox.exe", Uri.Text);
-                // If the first Process.Start throws because a browser is missing, the rest are
-                // skipped and the exception leaves the click handler unhandled.
-                Process.Start("Opera.exe", Uri.Text);
-                Process.Start("Chrome.exe", Uri.Text);
-                Process.Start("Safari.exe", Uri.Text);
+                try
+                {
+                    Process.Start("Firefox.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Mozilla Firefox is not installed. Please uncheck this browser.");
+                }
+                // Each browser has its own try, so one missing browser does not stop the others.
+                try
+                {
+                    Process.Start("Opera.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Opera Internet Browser is not installed. Please uncheck this browser.");
+                }
+                try
+                {
+                    Process.Start("Chrome.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Google Chrome is not installed. Please uncheck this browser.");
+                }
+                try
+                {
+                    Process.Start("Safari.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Apple Safari is not installed. Please uncheck this browser.");
+                }
                 // Names without a path are resolved by the shell through App Paths registration,
                 // not the working folder, so a browser missing from the registry throws
                 // Win32Exception.
-                Process.Start("IExplore.exe", Uri.Text);
+                try
+                {
+                    Process.Start("IExplore.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Internet Explorer is not installed. Please uncheck this browser.");
+                }
             }
             else
             {

@@ -14,11 +14,46 @@ namespace EasyBrowser.Classes
             {
                 // Each call hands the box text as the argument to the named executable, which must
                 // be findable by Windows.
-                Process.Start("Firefox.exe", Uri.Text);
-                Process.Start("Opera.exe", Uri.Text);
-                Process.Start("Chrome.exe", Uri.Text);
-                Process.Start("Safari.exe", Uri.Text);
-                Process.Start("IExplore.exe", Uri.Text);
+                try
+                {
+                    Process.Start("Firefox.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Mozilla Firefox is not installed. Please uncheck this browser.");
+                }
+                try
+                {
+                    Process.Start("Opera.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Opera Internet Browser is not installed. Please uncheck this browser.");
+                }
+                try
+                {
+                    Process.Start("Chrome.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Google Chrome is not installed. Please uncheck this browser.");
+                }
+                try
+                {
+                    Process.Start("Safari.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Apple Safari is not installed. Please uncheck this browser.");
+                }
+                try
+                {
+                    Process.Start("IExplore.exe", Uri.Text);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Internet Explorer is not installed. Please uncheck this browser.");
+                }
             }
             else if (CheckBoxInternetExplorer.IsChecked == false && CheckBoxOpera.IsChecked == false && CheckBoxSafari.IsChecked == false && CheckBoxChrome.IsChecked == false && CheckBoxFirefox.IsChecked == false)
             {
