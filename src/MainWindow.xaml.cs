@@ -232,9 +232,9 @@ namespace EasyBrowser
             XElement src = XElement.Parse(innerText);
 
             // Namespace for soap12
-            XNamespace ns1 = "http://www.w3.org/2003/05/soap-envelope";
+            XNamespace soapNamespace = "http://www.w3.org/2003/05/soap-envelope";
             // Namespace for markup-validator
-            XNamespace ns2 = "http://www.w3.org/2005/10/markup-validator";
+            XNamespace validatorNamespace = "http://www.w3.org/2005/10/markup-validator";
 
             // Called without a state object, so e.UserState is null and the status box is left
             // empty until the worker finishes.
@@ -248,12 +248,12 @@ namespace EasyBrowser
                 // missing from the reply. The catch then passes the fault on through e.Error.
                 var filteredDataResult = new ValidationInfo
                 {
-                    CheckedUri = src.Element(ns1 + "Body").Element(ns2 + "markupvalidationresponse").Element(ns2 + "uri").Value,
-                    Doctype = src.Element(ns1 + "Body").Element(ns2 + "markupvalidationresponse").Element(ns2 + "doctype").Value,
-                    Charset = src.Element(ns1 + "Body").Element(ns2 + "markupvalidationresponse").Element(ns2 + "charset").Value,
-                    Validity = src.Element(ns1 + "Body").Element(ns2 + "markupvalidationresponse").Element(ns2 + "validity").Value,
-                    ErrorCount = src.Element(ns1 + "Body").Element(ns2 + "markupvalidationresponse").Element(ns2 + "errors").Element(ns2 + "errorcount").Value,
-                    WarningCount = src.Element(ns1 + "Body").Element(ns2 + "markupvalidationresponse").Element(ns2 + "warnings").Element(ns2 + "warningcount").Value,
+                    CheckedUri = src.Element(soapNamespace + "Body").Element(validatorNamespace + "markupvalidationresponse").Element(validatorNamespace + "uri").Value,
+                    Doctype = src.Element(soapNamespace + "Body").Element(validatorNamespace + "markupvalidationresponse").Element(validatorNamespace + "doctype").Value,
+                    Charset = src.Element(soapNamespace + "Body").Element(validatorNamespace + "markupvalidationresponse").Element(validatorNamespace + "charset").Value,
+                    Validity = src.Element(soapNamespace + "Body").Element(validatorNamespace + "markupvalidationresponse").Element(validatorNamespace + "validity").Value,
+                    ErrorCount = src.Element(soapNamespace + "Body").Element(validatorNamespace + "markupvalidationresponse").Element(validatorNamespace + "errors").Element(validatorNamespace + "errorcount").Value,
+                    WarningCount = src.Element(soapNamespace + "Body").Element(validatorNamespace + "markupvalidationresponse").Element(validatorNamespace + "warnings").Element(validatorNamespace + "warningcount").Value,
                     ErrorMessage = new List<string>(),
                     ErrorLine = new List<string>(),
                     WarningID = new List<string>(),
@@ -262,19 +262,19 @@ namespace EasyBrowser
                 // Descendants searches the whole response, so errors and warnings both end up in
                 // one list in document order; the index-based pairing in bw_RunWorkerCompleted
                 // depends on that order.
-                foreach (var element in src.Descendants(ns2 + "message"))
+                foreach (var element in src.Descendants(validatorNamespace + "message"))
                 {
                     filteredDataResult.ErrorMessage.Add(element.Value);
                 }
                
                 // A message that has no line element leaves this list shorter than ErrorMessage,
                 // and after that point the lines and messages no longer match by index.
-                foreach (var element in src.Descendants(ns2 + "line"))
+                foreach (var element in src.Descendants(validatorNamespace + "line"))
                 {
                     filteredDataResult.ErrorLine.Add("Line: " + element.Value);
                 }
 
-                foreach (var element in src.Descendants(ns2 + "messageid"))
+                foreach (var element in src.Descendants(validatorNamespace + "messageid"))
                 {
                     // Every message id is gathered, including error ids, even though the field is
                     // named for warnings.
