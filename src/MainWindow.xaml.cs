@@ -87,24 +87,24 @@ namespace EasyBrowser
         private void InitializeBrowserInfo()
         {
             // Checking if selected Browsers are currently running for later use.
-            var operaProcess = Process.GetProcesses().Any(p => p.ProcessName.Contains("opera"));
+            var operaRunning = Process.GetProcesses().Any(p => p.ProcessName.Contains("opera"));
             // ProcessName.Contains is case sensitive, so "opera" matches only lower case process
             // names; the Safari check further down searches for "Safari" with a capital letter.
-            CheckBoxOpera.Content = operaProcess ? "Opera Internet Browser" : "Opera Internet Browser";
+            CheckBoxOpera.Content = operaRunning ? "Opera Internet Browser" : "Opera Internet Browser";
 
             // Each check calls Process.GetProcesses again, so the list is fetched five times while
             // the constructor runs.
-            var internetExplorerProcess = Process.GetProcesses().Any(p => p.ProcessName.Contains("iexplore"));
-            CheckBoxInternetExplorer.Content = internetExplorerProcess ? "Internet Explorer" : "Internet Explorer";
+            var internetExplorerRunning = Process.GetProcesses().Any(p => p.ProcessName.Contains("iexplore"));
+            CheckBoxInternetExplorer.Content = internetExplorerRunning ? "Internet Explorer" : "Internet Explorer";
 
-            var chromeProcess = Process.GetProcesses().Any(p => p.ProcessName.Contains("chrome"));
-            CheckBoxChrome.Content = chromeProcess ? "Google Chrome" : "Google Chrome";
+            var chromeRunning = Process.GetProcesses().Any(p => p.ProcessName.Contains("chrome"));
+            CheckBoxChrome.Content = chromeRunning ? "Google Chrome" : "Google Chrome";
 
-            var firefoxProcess = Process.GetProcesses().Any(p => p.ProcessName.Contains("firefox"));
-            CheckBoxFirefox.Content = firefoxProcess ? "Mozilla Firefox" : "Mozilla Firefox";
+            var firefoxRunning = Process.GetProcesses().Any(p => p.ProcessName.Contains("firefox"));
+            CheckBoxFirefox.Content = firefoxRunning ? "Mozilla Firefox" : "Mozilla Firefox";
 
-            var safariProcess = Process.GetProcesses().Any(p => p.ProcessName.Contains("Safari"));
-            CheckBoxSafari.Content = safariProcess ? "Apple Safari" : "Apple Safari";
+            var safariRunning = Process.GetProcesses().Any(p => p.ProcessName.Contains("Safari"));
+            CheckBoxSafari.Content = safariRunning ? "Apple Safari" : "Apple Safari";
         }
 
         /// <summary>
@@ -506,11 +506,11 @@ namespace EasyBrowser
                         }
 
                         //Green Color
-                        var greenColor = new BrushConverter();
+                        var brushConverter = new BrushConverter();
 
                         // BrushConverter returns an object, so the as cast yields null for an
                         // unparsable string; the null check keeps the old background in that case.
-                        var bgColorGreen = greenColor.ConvertFrom("#06B025") as Brush;
+                        var bgColorGreen = brushConverter.ConvertFrom("#06B025") as Brush;
 
                         //Preventing to be changed, because it is frozen.
                         if (bgColorGreen != null)
@@ -648,11 +648,11 @@ namespace EasyBrowser
 
                         //Setting the Result Labels and various description levels
                         //Red Color
-                        var redColor = new BrushConverter();
+                        var brushConverter = new BrushConverter();
 
                         // The red brush follows the same parse, null check and freeze steps as the
                         // green one.
-                        var bgColorRed = redColor.ConvertFrom("#D23D24") as Brush;
+                        var bgColorRed = brushConverter.ConvertFrom("#D23D24") as Brush;
 
                         //Preventing to be changed, because it is frozen.
                         if (bgColorRed != null)
