@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using EasyBrowser.Classes;
 using System.Windows.Media;
 using System.Windows.Input;
-using System.Windows.Media.Media3D;
 
 namespace EasyBrowser
 {
